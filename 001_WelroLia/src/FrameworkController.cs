@@ -588,8 +588,8 @@ namespace WelroLia
         [HttpGet("api/settings")]
         public Settings GetSettings()
         {
-            // Returns the instance injected at construction. PostSettings writes only to disk, so
-            // this keeps returning the old values.
+            // Returns the program's one Settings object, which PostSettings updates after it has
+            // saved the posted values.
             return settings;
         }
 
@@ -633,9 +633,11 @@ namespace WelroLia
                 }
 
                 // The whole posted object, including FileName, is written, so the next
-                // Settings.Create reads exactly this content.
+                // Settings.Create reads exactly this content. The program's own Settings object
+                // then takes the same values, lists replaced rather than appended.
                 var json = JsonConvert.SerializeObject(settings);
                 System.IO.File.WriteAllText(settings.FileName, json);
+                JsonConvert.PopulateObject(json, this.settings, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
                 return true;
             }
             catch (Exception)

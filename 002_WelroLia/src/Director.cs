@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Globalization;
 using WelroLia.Views;
-using HPI.KeyboardTest.Windows;
 
 using HPI.KeyboardTest;
 
@@ -134,12 +133,14 @@ namespace WelroLia
 
 
         /// <summary>
-        /// Private, so Instance is the only way to obtain a Director outside this class. Only the
-        /// context is stored here. The string tables are not built until Localized is first read.
+        /// Private, so Instance is the only way to obtain a Director outside this class. The
+        /// context is stored and given the default language of the current culture. The string
+        /// tables are not built until Localized is first read.
         /// </summary>
         private Director(ToolFrameworkPackage.ILocalizeContext localizer)
         {
             this.Localize = localizer;
+            this.Localize.Language = GetDefaultLanguage();
         }
 
 

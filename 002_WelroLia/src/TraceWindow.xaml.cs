@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using ToolFrameworkPackage;
-using ToolFrameworkPackage.Enums.Framework;
 
 namespace WelroLia
 {

@@ -368,6 +368,10 @@ namespace WelroLia
 
         private void ToolFramework_ExceptionRaised(ExceptionEventArgs e)
         {
+            // The event can come from a pool thread, so the window is created on the UI thread.
+            // Each exception gets a window of its own, showing only the message.
+            Application.Current.Dispatcher.InvokeAsync(
+                () => new ExceptionWindow(Director.Instance, e.Message).Show());
         }
 
         private void ToolFramework_TraceEvent(ITraceData e)

@@ -5,7 +5,7 @@ using Interfaces;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using Controls.Local;
+using WelroLia.Controls.Local;
 using System.Reactive.Concurrency;
 
 namespace WelroLia

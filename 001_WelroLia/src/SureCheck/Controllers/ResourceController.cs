@@ -19,7 +19,7 @@ namespace SureCheck.Controllers
         {
             // Lazy query: the provider is read only when the response is serialized, and names
             // sort by current-culture string order.
-            var files = fileProvider.GetDirectoryContents("").Select(f => f.Name).OrderBy(s => s);
+            var files = fileProvider.GetDirectoryContents("/").Select(f => f.Name).OrderBy(s => s);
             return files;
         }
     }
