@@ -4,10 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SureCheck;
 using ToolFrameworkPackage;
 using Xunit;
 
@@ -83,6 +85,24 @@ namespace WelroLia.Tests
         {
             var groups = JArray.Parse(host.Get("api/groupload"));
             return (JObject)groups.SelectMany(g => g["tools"]).Single(t => (Guid)t["id"] == KeyboardId);
+        }
+
+        [Fact]
+        public void HostThatCannotStartIsNull()
+        {
+            var busy = new TcpListener(IPAddress.Loopback, 0);
+            busy.Start();
+            try
+            {
+                var started = false;
+                var url = $"http://127.0.0.1:{((IPEndPoint)busy.LocalEndpoint).Port}/index.html";
+                Assert.Null(Startup.Start(url, host.Framework, new UserInterfaceDouble(), Director.Instance, host.Settings, () => started = true));
+                Assert.False(started);
+            }
+            finally
+            {
+                busy.Stop();
+            }
         }
 
         [Fact]

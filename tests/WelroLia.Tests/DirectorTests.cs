@@ -14,12 +14,13 @@ namespace WelroLia.Tests
         [Fact]
         public void TextsFollowTheLanguage()
         {
+            var director = Director.Instance;
             try
             {
                 SystemInfo.Instance.Language = "Deutsch";
-                Assert.Equal("Eingabegeräte", Director.Instance.GetLocalizedString("inputdevices"));
+                Assert.Equal("Eingabegeräte", director.GetLocalizedString("inputdevices"));
                 SystemInfo.Instance.Language = "English";
-                Assert.Equal("Yes", Director.Instance.GetLocalizedString("Yes"));
+                Assert.Equal("Yes", director.GetLocalizedString("Yes"));
             }
             finally
             {

@@ -98,25 +98,6 @@ namespace WelroLia.Tests
             Host?.Dispose();
         }
 
-        /// <summary>
-        /// Stands in for the WPF UserInterface, which cannot load under Mono.
-        /// </summary>
-        private class UserInterfaceDouble : IUserInterface
-        {
-            public void IncreaseSize() { }
-
-            public void DecreaseSize() { }
-
-            public void FullScreen() { }
-
-            public void RestoreDown() { }
-
-            public void ShutDown() { }
-
-            public void SetTextFlowDirection(TextFlowDirection textFlow) { }
-
-            public void RedrawOverlay() { }
-        }
     }
 
     /// <summary>
@@ -133,6 +114,26 @@ namespace WelroLia.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", folder);
         }
+    }
+
+    /// <summary>
+    /// Stands in for the WPF UserInterface, which cannot load under Mono.
+    /// </summary>
+    public class UserInterfaceDouble : IUserInterface
+    {
+        public void IncreaseSize() { }
+
+        public void DecreaseSize() { }
+
+        public void FullScreen() { }
+
+        public void RestoreDown() { }
+
+        public void ShutDown() { }
+
+        public void SetTextFlowDirection(TextFlowDirection textFlow) { }
+
+        public void RedrawOverlay() { }
     }
 
     [CollectionDefinition("web host")]
