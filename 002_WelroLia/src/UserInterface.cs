@@ -791,6 +791,7 @@ namespace WelroLia
                 overlay.Height = SystemParameters.PrimaryScreenHeight;
 
                 // Only the overlay stays visible. The main window is hidden until RestoreDown.
+                overlay.IsFullScreen = true;
                 window.Visibility = Visibility.Hidden;
             }
             catch (Exception e)

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -122,9 +123,9 @@ namespace WebBrowserOnTransparentWindow
             }
 
             // Owned windows stay above their owner and are hidden by Windows while it is
-            // minimized. The owner being hidden is not followed: full screen hides the main
-            // window and shows only the overlay.
+            // minimized, but not while it is hidden, so that is followed here.
             Owner = owner;
+            owner.IsVisibleChanged += Owner_IsVisibleChanged;
             owner.LocationChanged += Owner_PlacementChanged;
             owner.SizeChanged += Owner_PlacementChanged;
             owner.StateChanged += Owner_PlacementChanged;
@@ -144,6 +145,40 @@ namespace WebBrowserOnTransparentWindow
             }
 
             ResetOverlayPosition();
+        }
+
+        private void Owner_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            // Full screen hides the main window and shows only the overlay.
+            if (IsFullScreen)
+            {
+                return;
+            }
+
+            if (Owner.IsVisible)
+            {
+                ResetOverlayPosition();
+                Show();
+            }
+            else
+            {
+                Hide();
+            }
+        }
+
+        /// <summary>
+        /// Sends a close of the overlay alone, such as Alt+F4 while the page has the focus, to the
+        /// owner, which asks before it closes. When the owner or the application closes, the
+        /// cancel is ignored and the overlay closes with them.
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            base.OnClosing(e);
+            if (Owner != null)
+            {
+                e.Cancel = true;
+                Dispatcher.BeginInvoke(new Action(Owner.Close));
+            }
         }
     }
 }
