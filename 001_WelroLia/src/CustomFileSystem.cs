@@ -46,11 +46,12 @@ namespace WelroLia
             // GetDirectoryName returns backslash-separated folders on Windows, so backslashes
             // become the dots used in manifest resource names.
             var transform = path.Replace("\\", ".");
-            // Substring(1) drops the leading dot left by the root separator. Segments starting
-            // with 1 or 4 get the underscore that resource names give digit-led names, e.g.
-            // "/scripts/1x/a.js" becomes "/Resources.scripts._1x.a.js". The replace also hits
-            // file-name parts such as "a.1.js". Other leading digits are not mapped.
-            return $@"{startswith}{transform.Substring(1)}".Replace(".1", "._1").Replace(".4", "._4");
+            // Substring(1) drops the leading dot left by the root separator. Folder segments
+            // starting with 1 or 4 get the underscore that resource names give digit-led names, e.g.
+            // "/scripts/1x/a.js" becomes "/Resources.scripts._1x.a.js". The file name keeps its
+            // dots and digits, as it does in resource names, e.g. "a.1.js". Other leading digits
+            // are not mapped.
+            return $@"{startswith}{transform.Substring(1, transform.Length - 1 - fileName.Length).Replace(".1", "._1").Replace(".4", "._4")}{fileName}";
         }
 
         /// <summary>

@@ -240,7 +240,7 @@ namespace WelroLia
             var currentExecutionStartTime = systemInfo.ApplicationStartTime;
 
             List<ITestGroupComponent> rval = new List<ITestGroupComponent>();
-            var allHistoryRecords = framework?.History?.Records.Where(r => r.StartTime >= currentExecutionStartTime);
+            var allHistoryRecords = framework?.History?.Records.Where(r => r.StartTime >= currentExecutionStartTime) ?? Enumerable.Empty<HistoryRecord>();
             // A tool whose id appears in Unstaged is reported as ReadyToExecute; every other tool
             // is reported as ReadyToInstall.
             var unstaged = framework.GetStatus().Unstaged;
@@ -527,7 +527,7 @@ namespace WelroLia
             // Four groups of six upper-case letters or digits joined by dashes, e.g.
             // "ABC123-DEF456-GHI789-JKL012".
             var pattern = "[A-Z0-9]{6,6}";
-            String regexPattern = string.Format("{0}-{0}-{0}-{0}",pattern);
+            String regexPattern = string.Format("^{0}-{0}-{0}-{0}$",pattern);
             return new Regex(regexPattern).Match(failureId).Success;
         }
 

@@ -168,6 +168,21 @@ namespace WelroLia.Tests
         }
 
         [Fact]
+        public void GroupLoadWithoutHistoryListsTheTools()
+        {
+            var before = host.Framework.History;
+            try
+            {
+                host.Framework.History = null;
+                Assert.Equal("ReadyToExecute", (string)KeyboardInGroupLoad()["state"]);
+            }
+            finally
+            {
+                host.Framework.History = before;
+            }
+        }
+
+        [Fact]
         public void StageUnstageAndInstanceChangeTheTool()
         {
             Assert.Equal("true", host.Send(HttpMethod.Put, $"api/stage/{KeyboardId}"));

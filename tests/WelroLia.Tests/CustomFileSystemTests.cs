@@ -6,7 +6,7 @@ namespace WelroLia.Tests
 {
     /// <summary>
     /// CustomFileSystem's path rules, against a resource of this assembly embedded as
-    /// "Resources.scripts.my_lib.lib._1.js".
+    /// "Resources.scripts.my_lib.lib.1.js", the name the build gives Resources/scripts/my-lib/lib.1.js.
     /// </summary>
     public class CustomFileSystemTests
     {
@@ -15,7 +15,7 @@ namespace WelroLia.Tests
         [Theory]
         [InlineData("/scripts/my-lib/lib.1.js")]
         [InlineData("/scripts/my@lib/lib.1.js")]
-        [InlineData("/Resources.scripts.my_lib.lib._1.js")]
+        [InlineData("/Resources.scripts.my_lib.lib.1.js")]
         public void PathsReachTheEmbeddedResource(string path)
         {
             var file = files.GetFileInfo(path);
@@ -35,7 +35,7 @@ namespace WelroLia.Tests
         [Fact]
         public void RootListsTheResources()
         {
-            Assert.Contains("Resources.scripts.my_lib.lib._1.js", files.GetDirectoryContents("/").Select(f => f.Name));
+            Assert.Contains("Resources.scripts.my_lib.lib.1.js", files.GetDirectoryContents("/").Select(f => f.Name));
         }
     }
 }
