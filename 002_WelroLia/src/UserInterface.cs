@@ -888,7 +888,7 @@ namespace WelroLia
             var desktop = @"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\StartPage";
             if (desktop != null)
             {
-                desktopkey = Registry.GetValue(desktop, "OpenAtLogon", RegistryValueKind.DWord).ToString();
+                desktopkey = Registry.GetValue(desktop, "OpenAtLogon", 0)?.ToString();
             }
         }
 
@@ -897,8 +897,8 @@ namespace WelroLia
             var desktop = @"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\StartPage";
             if (desktop != null)
             {
-                // If SaveDesktop never ran in this process, desktopkey is null and
-                // Convert.ToUInt64 writes 0.
+                // If SaveDesktop never ran in this process, or found no StartPage key, desktopkey
+                // is null and Convert.ToUInt64 writes 0. A missing OpenAtLogon value was saved as 0.
                 Registry.SetValue(desktop, "OpenAtLogon", Convert.ToUInt64(desktopkey), RegistryValueKind.DWord);
             }
         }

@@ -54,7 +54,9 @@ namespace WelroLia
 
             this.FlowDirection = TextFlowDirection;
             _webBrowserPlacementTarget.FlowDirection = TextFlowDirection;
-            shutdown = new Shuttingdown(Director.Instance, this) { Owner = TemplatedParent as Window };
+            shutdown = new Shuttingdown(Director.Instance, this);
+            // An owner must have a window handle, so the dialog is owned once this one has one.
+            SourceInitialized += (sender, e) => shutdown.Owner = this;
 
             if (UserInterface.settings.RepairMode)
             {
